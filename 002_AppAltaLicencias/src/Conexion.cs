@@ -1,0 +1,33 @@
+using System.Data.SqlClient;
+using System.Data;
+
+namespace AppAltaLicencias
+{
+    class Conexion
+    {
+        private SqlConnection Con;
+        public Conexion()
+        {
+            string Cadena = "";
+            Cadena = "Data Source=203.0.113.11; Initial Catalog = DEMOCONTABLE; UID = USUARIO_DEMO; PWD = SQL_PASSWORD";
+            Con = new SqlConnection(Cadena);
+        }
+        public void Abrir()
+        {
+            Con.Open();
+        }
+        public void Cerrar()
+        {
+            Con.Close();
+        }
+
+        public DataSet Ejecutar(string Comando, string Tabla)
+        {
+            SqlDataAdapter Adaptador = new SqlDataAdapter(Comando, Con);
+            DataSet DS = new DataSet();
+            Adaptador.Fill(DS, Tabla);
+            return DS;
+        }
+
+    }
+}

@@ -1,0 +1,12 @@
+using MySqlX.XDevAPI.Relational;
+using System.Windows.Forms;
+
+namespace AppAltaLicencias
+{
+    class GrabaTxt
+    {
+        public GrabaTxt()
+        {
+        }
+    }
+}

@@ -1,0 +1,61 @@
+using System;
+using System.Net.NetworkInformation;
+using System.Management;
+using System.Windows.Forms;
+
+namespace AppAltaLicencias
+{
+    class LeerMacAdsress
+    {
+        public static String txMacAdrdress;
+        public static String LeerMac()
+        {
+            txMacAdrdress = "";
+
+            IPGlobalProperties computerProperties = IPGlobalProperties.GetIPGlobalProperties();
+            NetworkInterface[] nics = NetworkInterface.GetAllNetworkInterfaces();
+            Console.WriteLine("Interface information for {0}.{1}     ",
+                    computerProperties.HostName, computerProperties.DomainName);
+            foreach (NetworkInterface adapter in nics)
+            {
+                IPInterfaceProperties properties = adapter.GetIPProperties();
+                if (adapter.OperationalStatus == OperationalStatus.Up && (adapter.NetworkInterfaceType != NetworkInterfaceType.Loopback))
+                {
+                    txMacAdrdress = adapter.GetPhysicalAddress().ToString();
+                }
+            }
+            return txMacAdrdress;
+        }
+
+        public static String LeerMac1()
+        {
+            txMacAdrdress = "";
+            ManagementObjectSearcher moSearch = new ManagementObjectSearcher("select * from Win32_NetworkAdapterConfiguration");
+            foreach (ManagementObject moResult in moSearch.Get())
+            {
+                if (Convert.ToBoolean(moResult["ipEnabled"]))
+                {
+                    Console.WriteLine("{0} - {1}", moResult["ServiceName"], moResult["MACAddress"]);
+                    MessageBox.Show(moResult["ServiceName"].ToString() + moResult["MACAddress"].ToString());
+                }
+            }
+
+            txMacAdrdress = "";
+            IPGlobalProperties computerProperties = IPGlobalProperties.GetIPGlobalProperties();
+            NetworkInterface[] nics = NetworkInterface.GetAllNetworkInterfaces();
+            Console.WriteLine("Interface information for {0}.{1}     ",
+                    computerProperties.HostName, computerProperties.DomainName);
+            foreach (NetworkInterface adapter in nics)
+            {
+                IPInterfaceProperties properties = adapter.GetIPProperties();
+                if (adapter.NetworkInterfaceType != NetworkInterfaceType.Loopback)
+                {
+                    txMacAdrdress = adapter.GetPhysicalAddress().ToString();
+                    MessageBox.Show(txMacAdrdress);
+
+                }
+            }
+            return txMacAdrdress; 
+        }
+    }
+}
