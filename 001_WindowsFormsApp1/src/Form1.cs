@@ -1,5 +1,6 @@
 using MySql.Data.MySqlClient;
 using System;
+using System.Configuration;
 using System.IO;
 using System.Net;
 using System.Net.NetworkInformation;
@@ -53,7 +54,7 @@ namespace WindowsFormsApp1
         }
         public bool VerificarConexionURL()
         {
-            string checkURL = "http://www.implanter-updates.example/implanter/administracion/CONTROL.TXT";
+            string checkURL = ConfigurationManager.AppSettings["UrlControl"];
             try
             {
                 var request = WebRequest.Create(checkURL);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Net;
 using System.Windows.Forms;
@@ -18,7 +19,7 @@ namespace WindowsFormsApp1
             string sIncluirArchivo = "NINGUNO";
             string strNuevaVersion = "";
 
-            MySqlConnection myConnection = new MySqlConnection("server=203.0.113.10;database=implanter_db;uid=DB_USER_PLACEHOLDER;pwd=DB_PASSWORD_PLACEHOLDER;");
+            MySqlConnection myConnection = new MySqlConnection(ConfigurationManager.AppSettings["ConexionMysql"]);
 
             try
             {
@@ -103,7 +104,7 @@ namespace WindowsFormsApp1
                 {
                     throw new InvalidOperationException();
                 }
-                string SourceURI = ("ftp://www.implanter-updates.example/public_html/implanter/administracion/programas/" + sArchivo);
+                string SourceURI = (ConfigurationManager.AppSettings["UrlProgramas"] + sArchivo);
                 FtpWebRequest downloadRequest = (FtpWebRequest)WebRequest.Create(SourceURI);
                 downloadRequest.Method = WebRequestMethods.Ftp.DownloadFile;
                 downloadRequest.Credentials = new NetworkCredential("FTP_USER_PLACEHOLDER", "FTP_PASSWORD_PLACEHOLDER");

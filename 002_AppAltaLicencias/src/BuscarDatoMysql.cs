@@ -1,4 +1,5 @@
 using MySql.Data.MySqlClient;
+using System.Configuration;
 using System.Data;
 
 namespace AppAltaLicencias
@@ -9,7 +10,7 @@ namespace AppAltaLicencias
         public static DataTable Buscar(string num_mac)
         {
             DataTable tabla = new DataTable();
-            MySqlConnection cnn_mysql = new MySqlConnection("server=203.0.113.10;database=ejemplo_implanter;uid=ejemplo_user_implanter;pwd=MYSQL_PASSWORD;");
+            MySqlConnection cnn_mysql = new MySqlConnection(ConfigurationManager.AppSettings["ConexionMysql"]);
             MySqlCommand comando = new MySqlCommand(@"SELECT lic_num_mac, lic_numero, lic_mail_confirmado FROM licencias WHERE lic_num_mac=@num_mac", cnn_mysql);
             comando.Parameters.AddWithValue("@num_mac", num_mac);
 

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Net;
 using System.Net.Mail;
 using System.Net.Mime;
@@ -40,7 +41,7 @@ namespace AppAltaLicencias
                 // Parte que envia el mail
                 var smtp = new System.Net.Mail.SmtpClient
                 {
-                    Host = "smtp.implanter.example",
+                    Host = ConfigurationManager.AppSettings["ServidorSmtp"],
                     Port = 26,
                     EnableSsl = false,
                     DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network,
@@ -73,7 +74,7 @@ namespace AppAltaLicencias
                     body2 = "<html><body> <p>De" + txtNombreDestinatario + ",</p><p> Equipo: " + txtMac + "</p><p> Licencia=" + txtLicencia + " en idima=" + txtIdioma + "</p></body>  </html> ";
                 }
                 var smtp2 = new System.Net.Mail.SmtpClient();
-                smtp2.Host = "smtp.implanter.example";
+                smtp2.Host = ConfigurationManager.AppSettings["ServidorSmtp"];
                 smtp2.Port = 26;
                 smtp2.EnableSsl = false;
                 smtp2.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Configuration;
 using System.Data;
 using System.Drawing;
 using System.IO;
@@ -179,7 +180,7 @@ namespace AppAltaLicencias
             { lic_mail_confirmado = "SI"; boolLicenciaEncontrado = true; lic_numero = strLicenciaCalculada; }
 
 
-            connetionString = "server=203.0.113.10;database=implanter_db;uid=implanter_user;pwd=YOUR_DB_PASSWORD;";
+            connetionString = ConfigurationManager.AppSettings["ConexionMysql"];
             boolLicenciaEncontrado = false;
             MySqlConnection cnn = new MySqlConnection(connetionString);
             try
@@ -278,10 +279,10 @@ namespace AppAltaLicencias
                         Connection = cnn,
                         CommandText = "INSERT INTO licencias(lic_num_mac,lic_numero,lic_f_instal) VALUES(@lic_num_mac,@lic_numero,@lic_f_instal)"
                     };
-                    cmd.Prepare();
                     cmd.Parameters.AddWithValue("@lic_num_mac", sacaMac);
                     cmd.Parameters.AddWithValue("@lic_numero", strLicenciaCalculada);
                     cmd.Parameters.AddWithValue("@lic_f_instal", strFecha.Substring(0, 4) + strFecha.Substring(5, 2) + strFecha.Substring(8, 2));
+                    cmd.Prepare();
                     cmd.ExecuteNonQuery();
                 }
                 catch (MySqlException ex)
@@ -366,7 +367,6 @@ namespace AppAltaLicencias
                         "lic_direccion=@lic_direccion,lic_provincia=@lic_provincia,lic_cd_postal=@lic_cd_postal,lic_ciudad=@lic_ciudad,lic_horas_oficina=@lic_horas_oficina,lic_compania=@lic_compania,lic_cd_leng=@lic_cd_leng " +
                         "WHERE lic_num_mac=@lic_num_mac"
                 };
-                cmd.Prepare();
                 cmd.Parameters.AddWithValue("@lic_num_mac", sacaMac);
                 cmd.Parameters.AddWithValue("@lic_f_instal", strFecha.Substring(0, 4) + strFecha.Substring(5, 2) + strFecha.Substring(8, 2));
                 cmd.Parameters.AddWithValue("@lic_nombres", txtNombre.Text);
@@ -382,6 +382,7 @@ namespace AppAltaLicencias
                 cmd.Parameters.AddWithValue("@lic_compania", txtNombreCompania.Text);
                 cmd.Parameters.AddWithValue("@lic_cd_leng", strLenguaje);
                 cmd.Parameters.AddWithValue("@lic_numero", strLicenciaCalculada);
+                cmd.Prepare();
                 cmd.ExecuteNonQuery();
                 updateRealizado = true;
             }
@@ -638,7 +639,7 @@ namespace AppAltaLicencias
 
         public bool VerificarConexionURL()
         {
-            string script = "http://www.implanter-licencias.example/implanter/administracion/CONTROL.TXT";
+            string script = ConfigurationManager.AppSettings["UrlControl"];
             try
             {
                 WebRequest request = WebRequest.Create(script);
