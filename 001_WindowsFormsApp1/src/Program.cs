@@ -8,7 +8,7 @@ namespace WindowsFormsApp1
         [STAThread]
         static void Main()
         {
-            Application.Run(new Form1());
+            new Form1().ShowDialog();
         }
     }
 }

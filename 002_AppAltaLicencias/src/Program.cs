@@ -9,7 +9,7 @@ namespace AppAltaLicencias
         [STAThread]
         static void Main(string[] args)
         {
-            Application.Run(new Form1(args[0], args[1]));
+            new Form1(args[0], args[1]).ShowDialog();
         }
     }
 }
