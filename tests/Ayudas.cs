@@ -20,6 +20,7 @@ namespace Pruebas
     {
         public readonly List<string> Textos = new List<string>();
         private readonly Timer reloj = new Timer { Interval = 100 };
+        private bool terminado;
 
         public Dialogos(params DialogResult[] respuestas)
         {
@@ -27,6 +28,11 @@ namespace Pruebas
             var contestados = new HashSet<Form>();
             reloj.Tick += (s, e) =>
             {
+                if (terminado)
+                {
+                    reloj.Stop();
+                    return;
+                }
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
                     if (f.GetType().Name != "MessageBoxForm" || !f.Visible || !contestados.Add(f)) continue;
@@ -37,9 +43,10 @@ namespace Pruebas
             reloj.Start();
         }
 
+        // xunit puede terminar la prueba en otro hilo, donde el reloj no se deja parar: se para en su próximo tic.
         public void Dispose()
         {
-            reloj.Dispose();
+            terminado = true;
         }
     }
 
