@@ -8,6 +8,7 @@ namespace WindowsFormsApp1
         [STAThread]
         static void Main()
         {
+            // ShowDialog y no Application.Run: Form1 puede cerrarse en su Load, y Application.Run de Mono falla entonces
             new Form1().ShowDialog();
         }
     }

@@ -9,6 +9,7 @@ namespace AppAltaLicencias
         [STAThread]
         static void Main(string[] args)
         {
+            // ShowDialog y no Application.Run: Form1 puede cerrarse en su Load, y Application.Run de Mono falla entonces
             new Form1(args[0], args[1]).ShowDialog();
         }
     }
