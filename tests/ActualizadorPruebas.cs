@@ -88,9 +88,28 @@ namespace Pruebas
 
                     version = "9.9.9";
                     Assert.False(new VerificarVersion().ComparaVersion(ref version, "English"));
+                    version = "10.0.0";
+                    Assert.False(new VerificarVersion().ComparaVersion(ref version, "English"));
 
                     Assert.Equal(new[] { "Do you want to update Implanter with the version 9.9.9?" }, dialogos.Textos);
                     Assert.False(File.Exists("version_9.9.9.zip"));
+                }
+            });
+        }
+
+        [Fact]
+        public void ComparaVersionDeAltaLicenciasOfreceSoloUnNumeroMayor()
+        {
+            ConVersionNueva(() =>
+            {
+                using (var dialogos = new Dialogos(DialogResult.No, DialogResult.No))
+                {
+                    string version = "10.0.0";
+                    Assert.False(new AppAltaLicencias.VerificarVersion().ComparaVersion(ref version, "Spanish"));
+                    version = "1.0.0";
+                    Assert.False(new AppAltaLicencias.VerificarVersion().ComparaVersion(ref version, "Spanish"));
+
+                    Assert.Equal(new[] { "¿Actualiza a versión:9.9.9?" }, dialogos.Textos);
                 }
             });
         }

@@ -17,7 +17,7 @@ namespace WindowsFormsApp1
 
             bool bRespuesta = true;
             string sIncluirArchivo = "NINGUNO";
-            string strNuevaVersion = "";
+            string strNuevaVersion = sVersion;
 
             MySqlConnection myConnection = new MySqlConnection(ConfigurationManager.AppSettings["ConexionMysql"]);
 
@@ -28,9 +28,10 @@ namespace WindowsFormsApp1
                 MySqlDataReader myReader = myCommand.ExecuteReader();
                 while (myReader.Read())
                 {
-                    strNuevaVersion = myReader["ver_numero"].ToString();
-                    if (String.Compare(strNuevaVersion, sVersion) > 0)
+                    string strVersionLeida = myReader["ver_numero"].ToString();
+                    if (new Version(strVersionLeida) > new Version(strNuevaVersion))
                     {
+                        strNuevaVersion = strVersionLeida;
                         sIncluirArchivo = myReader["ver_ejecutable"].ToString();
                     }
                 }
@@ -107,7 +108,7 @@ namespace WindowsFormsApp1
                 string SourceURI = (ConfigurationManager.AppSettings["UrlProgramas"] + sArchivo);
                 FtpWebRequest downloadRequest = (FtpWebRequest)WebRequest.Create(SourceURI);
                 downloadRequest.Method = WebRequestMethods.Ftp.DownloadFile;
-                downloadRequest.Credentials = new NetworkCredential("FTP_USER_PLACEHOLDER", "FTP_PASSWORD_PLACEHOLDER");
+                downloadRequest.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["UsuarioFtp"], ConfigurationManager.AppSettings["ClaveFtp"]);
                 FtpWebResponse downloadResponse = (FtpWebResponse)downloadRequest.GetResponse();
 
                 using (Stream contentStream = downloadRequest.GetResponse().GetResponseStream())

@@ -1,3 +1,4 @@
+using System.Configuration;
 using System.Data.SqlClient;
 using System.Data;
 
@@ -9,7 +10,7 @@ namespace AppAltaLicencias
         public Conexion()
         {
             string Cadena = "";
-            Cadena = "Data Source=203.0.113.11; Initial Catalog = DEMOCONTABLE; UID = USUARIO_DEMO; PWD = SQL_PASSWORD";
+            Cadena = ConfigurationManager.AppSettings["ConexionSql"];
             Con = new SqlConnection(Cadena);
         }
         public void Abrir()

@@ -35,7 +35,7 @@ namespace AppAltaLicencias
         {
             if (valor.Trim().Length > cantidad) return valor;
             if (cantidad < 1) return valor;
-            else return new String(caracter, cantidad - valor.Trim().Length) + valor;
+            else return new String(caracter, cantidad - valor.Trim().Length) + valor.Trim();
         }
         public static String Space(Int32 longitud)
         {

@@ -30,13 +30,16 @@ namespace AppAltaLicencias
         public static String LeerMac1()
         {
             txMacAdrdress = "";
-            ManagementObjectSearcher moSearch = new ManagementObjectSearcher("select * from Win32_NetworkAdapterConfiguration");
-            foreach (ManagementObject moResult in moSearch.Get())
+            using (ManagementObjectSearcher moSearch = new ManagementObjectSearcher("select * from Win32_NetworkAdapterConfiguration"))
+            using (ManagementObjectCollection moResultados = moSearch.Get())
             {
-                if (Convert.ToBoolean(moResult["ipEnabled"]))
+                foreach (ManagementObject moResult in moResultados)
                 {
-                    Console.WriteLine("{0} - {1}", moResult["ServiceName"], moResult["MACAddress"]);
-                    MessageBox.Show(moResult["ServiceName"].ToString() + moResult["MACAddress"].ToString());
+                    if (Convert.ToBoolean(moResult["ipEnabled"]))
+                    {
+                        Console.WriteLine("{0} - {1}", moResult["ServiceName"], moResult["MACAddress"]);
+                        MessageBox.Show(moResult["ServiceName"].ToString() + moResult["MACAddress"].ToString());
+                    }
                 }
             }
 

@@ -1,5 +1,6 @@
 using MySqlX.XDevAPI.Relational;
 using System;
+using System.Configuration;
 using System.IO.Compression;
 using MySql.Data.MySqlClient;
 using System.Windows.Forms;
@@ -16,7 +17,7 @@ namespace AppAltaLicencias
             Boolean bTodoBien = true;
             String sBajarEjecutable = "NINGUNO"; 
             String sVerNueva = "";
-            MySqlConnection cCon = new MySqlConnection("server=203.0.113.10;database=licencias_db;uid=<DB_USER>;pwd=<DB_PASSWORD>;");
+            MySqlConnection cCon = new MySqlConnection(ConfigurationManager.AppSettings["ConexionMysql"]);
             try
             {
                 cCon.Open();
@@ -24,7 +25,7 @@ namespace AppAltaLicencias
                 if (dr.Read())
                 {
                     sVerNueva = dr["ver_numero"].ToString();
-                    if (String.Compare(sVerNueva, sVersion) > 0) sBajarEjecutable = dr["ver_ejecutable"].ToString();
+                    if (new Version(sVerNueva) > new Version(sVersion)) sBajarEjecutable = dr["ver_ejecutable"].ToString();
                 }
             }
             catch
@@ -37,9 +38,9 @@ namespace AppAltaLicencias
             }
             if (sBajarEjecutable != "NINGUNO")
             {
-                if (sLenguaje == "Spanish" && MessageBox.Show("¿Actualiza a versión:" + sVerNueva + "?", "Consulta Actualización", MessageBoxButtons.YesNo) == DialogResult.No) return false;
-                if (sLenguaje == "English" && MessageBox.Show("¿Actualiza a versión:" + sVerNueva + "?", "Consulta instalación versión", MessageBoxButtons.YesNo) == DialogResult.No) return false;
-                if (sLenguaje == "Portugues" && MessageBox.Show("¿Actualiza a versión:" + sVerNueva + "?", "Consulta instalación versión", MessageBoxButtons.YesNo) == DialogResult.No) return false;
+                if (sLenguaje == "Spanish" && MessageBox.Show("¿Actualiza a versión:" + sVerNueva + "?", "Consulta Actualización", MessageBoxButtons.YesNo) == DialogResult.No) { cCon.Close(); return false; }
+                if (sLenguaje == "English" && MessageBox.Show("¿Actualiza a versión:" + sVerNueva + "?", "Consulta instalación versión", MessageBoxButtons.YesNo) == DialogResult.No) { cCon.Close(); return false; }
+                if (sLenguaje == "Portugues" && MessageBox.Show("¿Actualiza a versión:" + sVerNueva + "?", "Consulta instalación versión", MessageBoxButtons.YesNo) == DialogResult.No) { cCon.Close(); return false; }
  
                 bTodoBien = BajarArchivo(sBajarEjecutable, sLenguaje);
                 if (bTodoBien)
@@ -67,7 +68,7 @@ namespace AppAltaLicencias
                 FtpWebRequest request = (FtpWebRequest)WebRequest.Create("ftp://files.example/public_html/implanter/administracion/programas/" + sArchivo);
                 request.Method = WebRequestMethods.Ftp.DownloadFile;
 
-                request.Credentials = new NetworkCredential("<FTP_USER>", "<FTP_PASSWORD>");
+                request.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["UsuarioFtp"], ConfigurationManager.AppSettings["ClaveFtp"]);
 
                 FtpWebResponse response = (FtpWebResponse)request.GetResponse();
 
