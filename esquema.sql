@@ -4,7 +4,7 @@ CREATE USER IF NOT EXISTS 'licencias_user'@'%' IDENTIFIED BY 'licencias_clave';
 GRANT ALL PRIVILEGES ON licencias_db.* TO 'licencias_user'@'%';
 USE licencias_db;
 
--- Una fila por equipo: la alta la hace 002 Form1 al abrir, los datos del usuario UpdateTablaLicencia.
+-- Una fila por equipo: la alta la hace Form1 de AppAltaLicencias al abrir, los datos del usuario UpdateTablaLicencia.
 -- lic_mail_confirmado pasa a 'SI' solo desde el servidor del fabricante, al confirmar el mail.
 CREATE TABLE IF NOT EXISTS licencias (
     lic_num_mac VARCHAR(50) NOT NULL PRIMARY KEY,
@@ -25,7 +25,7 @@ CREATE TABLE IF NOT EXISTS licencias (
     lic_cd_leng VARCHAR(20)
 );
 
--- Versiones publicadas: 001 VerificarVersion baja por FTP el ver_ejecutable de la más nueva.
+-- Versiones publicadas: VerificarVersion de WindowsFormsApp1 baja por FTP el ver_ejecutable de la más nueva.
 CREATE TABLE IF NOT EXISTS versiones (
     ver_numero VARCHAR(20) NOT NULL PRIMARY KEY,
     ver_ejecutable VARCHAR(100) NOT NULL

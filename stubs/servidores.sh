@@ -3,7 +3,7 @@
 # Ninguno confirma una licencia: lic_mail_confirmado no se toca desde aquí.
 # - web (python3 -m http.server, puerto 8080): sirve stubs/web; administracion/CONTROL.TXT es el archivo
 #   que los programas piden para saber si hay conexión (UrlControl).
-# - FTP (python3-pyftpdlib, puerto 2121): acepta el usuario y la clave de UsuarioFtp y ClaveFtp (App.config de 001) y
+# - FTP (python3-pyftpdlib, puerto 2121): acepta el usuario y la clave de UsuarioFtp y ClaveFtp (App.config de WindowsFormsApp1) y
 #   sirve /tmp/stubs/ftp; en su carpeta programas/ van los archivos de actualización (UrlProgramas).
 # - SMTP (python3-aiosmtpd, puerto 26): guarda cada mensaje que recibe en el Maildir /tmp/stubs/correo (ServidorSmtp).
 set -euo pipefail
