@@ -76,26 +76,26 @@ namespace AppAltaLicencias
                 this.Close();
                 return;
             }
-            string[] f1Array1 = new string[50];
-            f1Array1 = File.ReadAllLines(instalacionPath);
-            string[] f1Array2L = new string[50];
-            File.WriteAllLines("instalacion1.txt", f1Array2L);
-            int longitud = 0;
-            for (; longitud <= 49; longitud++)
+            string[] leerArchivo = new string[50];
+            leerArchivo = File.ReadAllLines(instalacionPath);
+            string[] escribirArchivo = new string[50];
+            File.WriteAllLines("instalacion1.txt", escribirArchivo);
+            int i = 0;
+            for (; i <= 49; i++)
             {
-                f1Array2L[longitud] = f1Array1[longitud];
-                if (f1Array1[longitud] == "FINAL") { break; }
+                escribirArchivo[i] = leerArchivo[i];
+                if (leerArchivo[i] == "FINAL") { break; }
             }
-            while (longitud <= 49)
+            while (i <= 49)
             {
-                f1Array2L[longitud] = "";
-                longitud += 1;
+                escribirArchivo[i] = "";
+                i += 1;
             }
-            strDirectorio = f1Array2L[0];
-            strLenguaje = f1Array2L[1];
-            strMac = f1Array2L[2];
-            strVersion = f1Array2L[3];
-            strFinal = f1Array2L[4];
+            strDirectorio = escribirArchivo[0];
+            strLenguaje = escribirArchivo[1];
+            strMac = escribirArchivo[2];
+            strVersion = escribirArchivo[3];
+            strFinal = escribirArchivo[4];
             
             if (este_strLenguaje == "Spanish")
             {
@@ -171,12 +171,12 @@ namespace AppAltaLicencias
             
             sacaMac = LeerMacAdsress.LeerMac();
             strLicenciaCalculada = CalculoLicencia.ArmaLicencia(sacaMac);
-            if (f1Array2L[2] != sacaMac || f1Array2L[4] != strLicenciaCalculada)
+            if (escribirArchivo[2] != sacaMac || escribirArchivo[4] != strLicenciaCalculada)
             {
                 if (bConectadoAInternet == false)
                 { MessageBox.Show(txConexionAInternet); Close(); }
             }
-            if (f1Array2L[2] == sacaMac && f1Array2L[4] == strLicenciaCalculada)
+            if (escribirArchivo[2] == sacaMac && escribirArchivo[4] == strLicenciaCalculada)
             { lic_mail_confirmado = "SI"; boolLicenciaEncontrado = true; lic_numero = strLicenciaCalculada; }
 
 
@@ -211,19 +211,19 @@ namespace AppAltaLicencias
                         txtHorasOficina.Text = rdr["lic_horas_oficina"].ToString();
                         txtNombreCompania.Text = rdr["lic_compania"].ToString();
                         strLenguaje = rdr["lic_cd_leng"].ToString();
-                        if (Funciones.Len(Funciones.Alltrim(txtLicencia.Text)) != 0) { f1Array2L[4] = txtLicencia.Text; }
-                        if (Funciones.Len(Funciones.Alltrim(txtNombre.Text)) != 0) { f1Array2L[5] = txtNombre.Text; }
-                        if (Funciones.Len(Funciones.Alltrim(txtApellido.Text)) != 0) { f1Array2L[6] = txtApellido.Text; }
-                        if (Funciones.Len(Funciones.Alltrim(txtMail.Text)) != 0) { f1Array2L[7] = txtMail.Text; }
-                        if (Funciones.Len(Funciones.Alltrim(txtTelefonos.Text)) != 0) { f1Array2L[8] = txtTelefonos.Text; }
-                        if (Funciones.Len(Funciones.Alltrim(txtPais.Text)) != 0) { f1Array2L[9] = txtPais.Text; }
-                        if (Funciones.Len(Funciones.Alltrim(txtDireccion.Text)) != 0) { f1Array2L[10] = txtDireccion.Text; }
-                        if (Funciones.Len(Funciones.Alltrim(txtProvincia.Text)) != 0) { f1Array2L[11] = txtProvincia.Text; }
-                        if (Funciones.Len(Funciones.Alltrim(txtCiudad.Text)) != 0) { f1Array2L[12] = txtCiudad.Text; }
-                        if (Funciones.Len(Funciones.Alltrim(txtCodigoPostal.Text)) != 0) { f1Array2L[13] = txtCodigoPostal.Text; }
-                        if (Funciones.Len(Funciones.Alltrim(txtHorasOficina.Text)) != 0) { f1Array2L[14] = txtHorasOficina.Text; }
-                        if (Funciones.Len(Funciones.Alltrim(txtNombreCompania.Text)) != 0) { f1Array2L[15] = txtNombreCompania.Text; }
-                        f1Array2L[16] = "FINAL";
+                        if (Funciones.Len(Funciones.Alltrim(txtLicencia.Text)) != 0) { escribirArchivo[4] = txtLicencia.Text; }
+                        if (Funciones.Len(Funciones.Alltrim(txtNombre.Text)) != 0) { escribirArchivo[5] = txtNombre.Text; }
+                        if (Funciones.Len(Funciones.Alltrim(txtApellido.Text)) != 0) { escribirArchivo[6] = txtApellido.Text; }
+                        if (Funciones.Len(Funciones.Alltrim(txtMail.Text)) != 0) { escribirArchivo[7] = txtMail.Text; }
+                        if (Funciones.Len(Funciones.Alltrim(txtTelefonos.Text)) != 0) { escribirArchivo[8] = txtTelefonos.Text; }
+                        if (Funciones.Len(Funciones.Alltrim(txtPais.Text)) != 0) { escribirArchivo[9] = txtPais.Text; }
+                        if (Funciones.Len(Funciones.Alltrim(txtDireccion.Text)) != 0) { escribirArchivo[10] = txtDireccion.Text; }
+                        if (Funciones.Len(Funciones.Alltrim(txtProvincia.Text)) != 0) { escribirArchivo[11] = txtProvincia.Text; }
+                        if (Funciones.Len(Funciones.Alltrim(txtCiudad.Text)) != 0) { escribirArchivo[12] = txtCiudad.Text; }
+                        if (Funciones.Len(Funciones.Alltrim(txtCodigoPostal.Text)) != 0) { escribirArchivo[13] = txtCodigoPostal.Text; }
+                        if (Funciones.Len(Funciones.Alltrim(txtHorasOficina.Text)) != 0) { escribirArchivo[14] = txtHorasOficina.Text; }
+                        if (Funciones.Len(Funciones.Alltrim(txtNombreCompania.Text)) != 0) { escribirArchivo[15] = txtNombreCompania.Text; }
+                        escribirArchivo[16] = "FINAL";
                     }
                 }
                 else
@@ -303,22 +303,22 @@ namespace AppAltaLicencias
             if (strFinal != "FINAL")
             {
                 txtLicencia.Text = lic_numero;
-                txtNombre.Text = f1Array2L[5];
-                txtApellido.Text = f1Array2L[6];
-                txtMail.Text = f1Array2L[7];
-                txtTelefonos.Text = f1Array2L[8];
-                txtPais.Text = f1Array2L[9];
-                txtDireccion.Text = f1Array2L[10];
-                txtProvincia.Text = f1Array2L[11];
-                txtCiudad.Text = f1Array2L[12];
-                txtCodigoPostal.Text = f1Array2L[13];
-                txtHorasOficina.Text = f1Array2L[14];
-                txtNombreCompania.Text = f1Array2L[15];
-                strFinal = f1Array2L[16];
+                txtNombre.Text = escribirArchivo[5];
+                txtApellido.Text = escribirArchivo[6];
+                txtMail.Text = escribirArchivo[7];
+                txtTelefonos.Text = escribirArchivo[8];
+                txtPais.Text = escribirArchivo[9];
+                txtDireccion.Text = escribirArchivo[10];
+                txtProvincia.Text = escribirArchivo[11];
+                txtCiudad.Text = escribirArchivo[12];
+                txtCodigoPostal.Text = escribirArchivo[13];
+                txtHorasOficina.Text = escribirArchivo[14];
+                txtNombreCompania.Text = escribirArchivo[15];
+                strFinal = escribirArchivo[16];
             }
             if (lic_mail_confirmado == "SI")
             {
-                if ((strMac == "XX-XX-XX-XX-XX-XX") || (lic_numero != f1Array2L[3]) || (lic_num_mac != strMac))
+                if ((strMac == "XX-XX-XX-XX-XX-XX") || (lic_numero != escribirArchivo[3]) || (lic_num_mac != strMac))
                 { CierroTxtHabilitado(); }
             }
             else
@@ -330,26 +330,26 @@ namespace AppAltaLicencias
         }
         private void GrabaTxt()
         {
-            string[] f1ArrayL = new string[17];
-            f1ArrayL[0] = strDirectorio;
-            f1ArrayL[1] = este_strLenguaje;
-            f1ArrayL[2] = strMac;
-            f1ArrayL[3] = strVersion;
-            f1ArrayL[4] = txtLicencia.Text;
-            f1ArrayL[5] = txtNombre.Text;
-            f1ArrayL[6] = txtApellido.Text;
-            f1ArrayL[7] = txtMail.Text;
-            f1ArrayL[8] = txtTelefonos.Text;
-            f1ArrayL[9] = txtPais.Text;
-            f1ArrayL[10] = txtDireccion.Text;
-            f1ArrayL[11] = txtProvincia.Text;
-            f1ArrayL[12] = txtCiudad.Text;
-            f1ArrayL[13] = txtCodigoPostal.Text;
-            f1ArrayL[14] = txtHorasOficina.Text;
-            f1ArrayL[15] = txtNombreCompania.Text;
-            f1ArrayL[16] = "FINAL";
+            string[] escribirArchivo = new string[17];
+            escribirArchivo[0] = strDirectorio;
+            escribirArchivo[1] = este_strLenguaje;
+            escribirArchivo[2] = strMac;
+            escribirArchivo[3] = strVersion;
+            escribirArchivo[4] = txtLicencia.Text;
+            escribirArchivo[5] = txtNombre.Text;
+            escribirArchivo[6] = txtApellido.Text;
+            escribirArchivo[7] = txtMail.Text;
+            escribirArchivo[8] = txtTelefonos.Text;
+            escribirArchivo[9] = txtPais.Text;
+            escribirArchivo[10] = txtDireccion.Text;
+            escribirArchivo[11] = txtProvincia.Text;
+            escribirArchivo[12] = txtCiudad.Text;
+            escribirArchivo[13] = txtCodigoPostal.Text;
+            escribirArchivo[14] = txtHorasOficina.Text;
+            escribirArchivo[15] = txtNombreCompania.Text;
+            escribirArchivo[16] = "FINAL";
             
-            File.WriteAllLines("instalacion.txt", f1ArrayL);
+            File.WriteAllLines("instalacion.txt", escribirArchivo);
             return;
         }
 
