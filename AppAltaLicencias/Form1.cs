@@ -169,7 +169,7 @@ namespace AppAltaLicencias
 
             }
             
-            sacaMac = LeerMacAdsress.LeerMac();
+            sacaMac = LeerMacAddress.LeerMac();
             strLicenciaCalculada = CalculoLicencia.ArmaLicencia(sacaMac);
             if (escribirArchivo[2] != sacaMac || escribirArchivo[4] != strLicenciaCalculada)
             {
@@ -655,7 +655,7 @@ namespace AppAltaLicencias
 
         private void button1_Click(object sender, EventArgs e)
         {
-            MessageBox.Show(LeerMacAdsress.LeerMac());
+            MessageBox.Show(LeerMacAddress.LeerMac());
         }
     }
 }

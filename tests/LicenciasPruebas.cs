@@ -11,7 +11,7 @@ namespace Pruebas
 {
     public class LicenciasPruebas : IDisposable
     {
-        private readonly string mac = LeerMacAdsress.LeerMac();
+        private readonly string mac = LeerMacAddress.LeerMac();
         private readonly string licencia;
         private readonly Carpeta carpeta = new Carpeta();
         private readonly Dialogos dialogos = new Dialogos();

@@ -5,12 +5,12 @@ using System.Windows.Forms;
 
 namespace AppAltaLicencias
 {
-    class LeerMacAdsress
+    class LeerMacAddress
     {
-        public static String txMacAdrdress;
+        public static String txMacAddress;
         public static String LeerMac()
         {
-            txMacAdrdress = "";
+            txMacAddress = "";
 
             IPGlobalProperties computerProperties = IPGlobalProperties.GetIPGlobalProperties();
             NetworkInterface[] nics = NetworkInterface.GetAllNetworkInterfaces();
@@ -21,15 +21,15 @@ namespace AppAltaLicencias
                 IPInterfaceProperties properties = adapter.GetIPProperties();
                 if (adapter.OperationalStatus == OperationalStatus.Up && (adapter.NetworkInterfaceType != NetworkInterfaceType.Loopback))
                 {
-                    txMacAdrdress = adapter.GetPhysicalAddress().ToString();
+                    txMacAddress = adapter.GetPhysicalAddress().ToString();
                 }
             }
-            return txMacAdrdress;
+            return txMacAddress;
         }
 
         public static String LeerMac1()
         {
-            txMacAdrdress = "";
+            txMacAddress = "";
             using (ManagementObjectSearcher moSearch = new ManagementObjectSearcher("select * from Win32_NetworkAdapterConfiguration"))
             using (ManagementObjectCollection moResultados = moSearch.Get())
             {
@@ -43,7 +43,7 @@ namespace AppAltaLicencias
                 }
             }
 
-            txMacAdrdress = "";
+            txMacAddress = "";
             IPGlobalProperties computerProperties = IPGlobalProperties.GetIPGlobalProperties();
             NetworkInterface[] nics = NetworkInterface.GetAllNetworkInterfaces();
             Console.WriteLine("Interface information for {0}.{1}     ",
@@ -53,12 +53,12 @@ namespace AppAltaLicencias
                 IPInterfaceProperties properties = adapter.GetIPProperties();
                 if (adapter.NetworkInterfaceType != NetworkInterfaceType.Loopback)
                 {
-                    txMacAdrdress = adapter.GetPhysicalAddress().ToString();
-                    MessageBox.Show(txMacAdrdress);
+                    txMacAddress = adapter.GetPhysicalAddress().ToString();
+                    MessageBox.Show(txMacAddress);
 
                 }
             }
-            return txMacAdrdress; 
+            return txMacAddress; 
         }
     }
 }
