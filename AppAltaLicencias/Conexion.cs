@@ -9,8 +9,7 @@ namespace AppAltaLicencias
         private SqlConnection Con;
         public Conexion()
         {
-            string Cadena = "";
-            Cadena = ConfigurationManager.AppSettings["ConexionSql"];
+            string Cadena = ConfigurationManager.AppSettings["ConexionSql"];
             Con = new SqlConnection(Cadena);
         }
         public void Abrir()

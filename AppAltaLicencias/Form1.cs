@@ -67,7 +67,7 @@ namespace AppAltaLicencias
             string instalacionPath = "instalacion.txt";
             try
             {
-                string texto1 = File.ReadAllText(instalacionPath);
+                File.ReadAllText(instalacionPath);
             }
             catch (Exception ex)
             {
@@ -76,8 +76,7 @@ namespace AppAltaLicencias
                 this.Close();
                 return;
             }
-            string[] leerArchivo = new string[50];
-            leerArchivo = File.ReadAllLines(instalacionPath);
+            string[] leerArchivo = File.ReadAllLines(instalacionPath);
             string[] escribirArchivo = new string[50];
             File.WriteAllLines("instalacion1.txt", escribirArchivo);
             int i = 0;
@@ -646,9 +645,8 @@ namespace AppAltaLicencias
                 request.GetResponse().Close();
                 return true;
             }
-            catch (WebException  webex)
+            catch (WebException)
             {
-                WebExceptionStatus statusUrl = webex.Status;
                 return false;
             }
         }

@@ -18,7 +18,6 @@ namespace AppAltaLicencias
                     computerProperties.HostName, computerProperties.DomainName);
             foreach (NetworkInterface adapter in nics)
             {
-                IPInterfaceProperties properties = adapter.GetIPProperties();
                 if (adapter.OperationalStatus == OperationalStatus.Up && (adapter.NetworkInterfaceType != NetworkInterfaceType.Loopback))
                 {
                     txMacAddress = adapter.GetPhysicalAddress().ToString();
@@ -50,7 +49,6 @@ namespace AppAltaLicencias
                     computerProperties.HostName, computerProperties.DomainName);
             foreach (NetworkInterface adapter in nics)
             {
-                IPInterfaceProperties properties = adapter.GetIPProperties();
                 if (adapter.NetworkInterfaceType != NetworkInterfaceType.Loopback)
                 {
                     txMacAddress = adapter.GetPhysicalAddress().ToString();

@@ -70,8 +70,6 @@ namespace AppAltaLicencias
 
                 request.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["UsuarioFtp"], ConfigurationManager.AppSettings["ClaveFtp"]);
 
-                FtpWebResponse response = (FtpWebResponse)request.GetResponse();
-
                 using (Stream responseStream = request.GetResponse().GetResponseStream())
                 using (Stream fileStream = File.Create(sArchivo))
                 {

@@ -61,9 +61,8 @@ namespace WindowsFormsApp1
                 using (var response = request.GetResponse())
                     return true;
             }
-            catch (WebException ex)
+            catch (WebException)
             {
-                WebExceptionStatus status = ex.Status;
                 return false;
             }
         }
@@ -87,8 +86,7 @@ namespace WindowsFormsApp1
                 Close();
                 return;
             }
-            string[] leerArchivo = new string[50];
-            leerArchivo = File.ReadAllLines("instalacion.txt");
+            string[] leerArchivo = File.ReadAllLines("instalacion.txt");
             //preparamos salida de datos
             string[] escribirArchivo = new string[50];
             File.WriteAllLines("instalacion1.txt", escribirArchivo);

@@ -109,8 +109,6 @@ namespace WindowsFormsApp1
                 FtpWebRequest downloadRequest = (FtpWebRequest)WebRequest.Create(SourceURI);
                 downloadRequest.Method = WebRequestMethods.Ftp.DownloadFile;
                 downloadRequest.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["UsuarioFtp"], ConfigurationManager.AppSettings["ClaveFtp"]);
-                FtpWebResponse downloadResponse = (FtpWebResponse)downloadRequest.GetResponse();
-
                 using (Stream contentStream = downloadRequest.GetResponse().GetResponseStream())
                 using (Stream fileStream = File.Create(sDestino))
                 {
