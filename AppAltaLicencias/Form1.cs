@@ -539,15 +539,15 @@ namespace AppAltaLicencias
             {
                 if (txtNombre.Text.All(c => char.IsLetter(c) || char.IsSeparator(c) || c.Equals('-')))
                 {
-                    lblNombre.ForeColor = Color.FromArgb(0, 0, 0);
+                    lblNombre.ForeColor = Color.Black;
                 }
                 else
                 {
 
-                    lblNombre.ForeColor = Color.FromArgb(255, 0, 0);
+                    lblNombre.ForeColor = Color.Red;
                 }
             }
-            else { lblNombre.ForeColor = Color.FromArgb(255, 0, 0); }
+            else { lblNombre.ForeColor = Color.Red; }
         }
         private void botCancelar_Click(object sender, EventArgs e)
         {
@@ -582,17 +582,17 @@ namespace AppAltaLicencias
             if (!(txtMail.Text.All(c => char.IsLetterOrDigit(c) || c.Equals('_') || c.Equals('.') || c.Equals('@') || c.Equals('-')) &&
                       txtMail.Text.Contains('@')))
             {
-                lblMail.ForeColor = Color.FromArgb(255, 0, 0);
+                lblMail.ForeColor = Color.Red;
             }
-            else { if (txtMail.TextLength != 0) { lblMail.ForeColor = Color.FromArgb(0, 0, 0); } }
+            else { if (txtMail.TextLength != 0) { lblMail.ForeColor = Color.Black; } }
         }
         private void txtMail_Validating(object sender, CancelEventArgs e)
         {
         }
         private void txtCodigoPostal_TextChanged(object sender, EventArgs e)
         {
-            if (txtCodigoPostal.TextLength != 0) { lblCodigoPostal.ForeColor = Color.FromArgb(0, 0, 0); }
-            else { lblCodigoPostal.ForeColor = Color.FromArgb(255, 0, 0); }
+            if (txtCodigoPostal.TextLength != 0) { lblCodigoPostal.ForeColor = Color.Black; }
+            else { lblCodigoPostal.ForeColor = Color.Red; }
         }
         private void txtApellido_TextChanged(object sender, EventArgs e)
         {
@@ -600,40 +600,40 @@ namespace AppAltaLicencias
             {
                 if (txtApellido.Text.All(c => char.IsLetter(c) || char.IsSeparator(c) || c.Equals('-')))
                 {
-                    lblApellido.ForeColor = Color.FromArgb(0, 0, 0);
+                    lblApellido.ForeColor = Color.Black;
                 }
                 else
                 {
 
-                    lblApellido.ForeColor = Color.FromArgb(255, 0, 0);
+                    lblApellido.ForeColor = Color.Red;
                 }
             }
-            else { lblApellido.ForeColor = Color.FromArgb(255, 0, 0); }
+            else { lblApellido.ForeColor = Color.Red; }
         }
         private void txtTelefonos_TextChanged(object sender, EventArgs e)
         {
-            if (txtTelefonos.TextLength != 0) { lblTelefonos.ForeColor = Color.FromArgb(0, 0, 0); }
-            else { lblTelefonos.ForeColor = Color.FromArgb(255, 0, 0); }
+            if (txtTelefonos.TextLength != 0) { lblTelefonos.ForeColor = Color.Black; }
+            else { lblTelefonos.ForeColor = Color.Red; }
         }
         private void txtPais_TextChanged(object sender, EventArgs e)
         {
-            if (txtPais.TextLength != 0) { lblPais.ForeColor = Color.FromArgb(0, 0, 0); }
-            else { lblPais.ForeColor = Color.FromArgb(255, 0, 0); }
+            if (txtPais.TextLength != 0) { lblPais.ForeColor = Color.Black; }
+            else { lblPais.ForeColor = Color.Red; }
         }
         private void txtDireccion_TextChanged(object sender, EventArgs e)
         {
-            if (txtDireccion.TextLength != 0) { lblDireccion.ForeColor = Color.FromArgb(0, 0, 0); }
-            else { lblDireccion.ForeColor = Color.FromArgb(255, 0, 0); }
+            if (txtDireccion.TextLength != 0) { lblDireccion.ForeColor = Color.Black; }
+            else { lblDireccion.ForeColor = Color.Red; }
         }
         private void txtProvincia_TextChanged(object sender, EventArgs e)
         {
-            if (txtProvincia.TextLength != 0) { lblProvincia.ForeColor = Color.FromArgb(0, 0, 0); }
-            else { lblProvincia.ForeColor = Color.FromArgb(255, 0, 0); }
+            if (txtProvincia.TextLength != 0) { lblProvincia.ForeColor = Color.Black; }
+            else { lblProvincia.ForeColor = Color.Red; }
         }
         private void txtCiudad_TextChanged(object sender, EventArgs e)
         {
-            if (txtCiudad.TextLength != 0) { lblCiudad.ForeColor = Color.FromArgb(0, 0, 0); }
-            else { lblCiudad.ForeColor = Color.FromArgb(255, 0, 0); }
+            if (txtCiudad.TextLength != 0) { lblCiudad.ForeColor = Color.Black; }
+            else { lblCiudad.ForeColor = Color.Red; }
         }
 
         public bool VerificarConexionURL()

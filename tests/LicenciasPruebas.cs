@@ -154,18 +154,18 @@ namespace Pruebas
                 var texto = Control<TextBox>(formulario, "txt" + campo);
                 var etiqueta = Control<Label>(formulario, "lbl" + campo);
                 texto.Text = "Rio";
-                Assert.Equal(Color.FromArgb(0, 0, 0), etiqueta.ForeColor);
+                Assert.Equal(Color.Black, etiqueta.ForeColor);
                 texto.Text = "";
-                Assert.Equal(Color.FromArgb(255, 0, 0), etiqueta.ForeColor);
+                Assert.Equal(Color.Red, etiqueta.ForeColor);
             }
             Control<TextBox>(formulario, "txtNombre").Text = "Juan2";
-            Assert.Equal(Color.FromArgb(255, 0, 0), Control<Label>(formulario, "lblNombre").ForeColor);
+            Assert.Equal(Color.Red, Control<Label>(formulario, "lblNombre").ForeColor);
             Control<TextBox>(formulario, "txtApellido").Text = "Perez!";
-            Assert.Equal(Color.FromArgb(255, 0, 0), Control<Label>(formulario, "lblApellido").ForeColor);
+            Assert.Equal(Color.Red, Control<Label>(formulario, "lblApellido").ForeColor);
             Control<TextBox>(formulario, "txtMail").Text = "juan@correo.example";
-            Assert.Equal(Color.FromArgb(0, 0, 0), Control<Label>(formulario, "lblMail").ForeColor);
+            Assert.Equal(Color.Black, Control<Label>(formulario, "lblMail").ForeColor);
             Control<TextBox>(formulario, "txtMail").Text = "juan correo";
-            Assert.Equal(Color.FromArgb(255, 0, 0), Control<Label>(formulario, "lblMail").ForeColor);
+            Assert.Equal(Color.Red, Control<Label>(formulario, "lblMail").ForeColor);
             formulario.Close();
         }
 
